@@ -220,8 +220,7 @@ public class Attack : MonoBehaviour {
 			skillflag = false;
 		}
 
-		// Autoshot fires a 3×3 grid at 1-unit spacing around the camera each cooldown. It never
-		// sets bulletflag to false, so it fires every frame.
+		// Autoshot fires a 3×3 grid at 1-unit spacing around the camera each cooldown.
 		if(guirender.autoshotflag == true && bulletflag == true){
 			mousepos();
 			for(i = 0; i < 3; i++){
@@ -232,6 +231,7 @@ public class Attack : MonoBehaviour {
 					Instantiate(Bullet, Skillpos, transform.rotation);
 				}
 			}
+			bulletflag = false;
 		}
 
 		if(bulletflag == false){

@@ -146,9 +146,9 @@ public class GUIRender : MonoBehaviour
 	        //ゲームモードによって表示が変わります
 	        if(StartGUI.gamemode == 1){
 				// Remaining HP as a fraction rounded to one decimal, e.g. 73 of 100 HP gives 0.7;
-				// only an exact 1.0 earns the extra Perfect point.
+				// only a round without damage earns the extra Perfect point.
 				hprestbonus = Mathf.Round((Attack.charahp - damage)/Attack.charahp*10)/10.0f;
-				if(hprestbonus == 1.0f){
+				if(damage == 0){
 					perfect = 1;
 					GUI.Label(new Rect(Screen.width/2 +350,Screen.height/2 - 100,100,50), "Perfect!", Scorestyle);
 				}
