@@ -114,7 +114,7 @@ public static class Program {
 		}
 	}
 
-	/// <summary>The character or assist screen: eight faces with their texts; the characters' HP and stock cost.</summary>
+	/// <summary>The character or assist screen: eight faces with their texts, HP and skill stock cost.</summary>
 	static void Faces(string kind, string[] texts) {
 		Add<CharacterSelectGUI>(new GameObject("CharacterSelectGUI"));
 		for (int n = 1; n <= 8; n++) {
@@ -122,11 +122,8 @@ public static class Program {
 			face.Character = new Texture2D(kind + n);
 			face.mainskill = texts[n - 1];
 			face.charaname = kind + " " + n;
-			if (kind == "Character") {
-				face.characlass = "Skill cost " + SkillCosts[n - 1];
-				face.lifevalue = 90 + 10 * n;
-				face.needorb = SkillCosts[n - 1];
-			}
+			face.lifevalue = 90 + 10 * n;
+			face.needorb = SkillCosts[n - 1];
 		}
 	}
 

@@ -24,7 +24,8 @@ namespace UnityEngine {
 		/// <summary>What the GUI drew in the last frame.</summary>
 		public static readonly List<Drawn> drawn = new List<Drawn>();
 		public static bool quit;
-		public static float time;
+		/// <summary>Game seconds since the host started.</summary>
+		public static double time;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static string levelToLoad;
 		static GameObject entered;

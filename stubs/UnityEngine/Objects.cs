@@ -36,7 +36,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public string tag = "Untagged";
 		internal readonly List<Component> components = new List<Component>();
-		internal float destroyAt = float.PositiveInfinity;
+		internal double destroyAt = double.PositiveInfinity;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
