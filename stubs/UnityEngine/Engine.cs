@@ -38,8 +38,6 @@ namespace UnityEngine {
 		/// <summary>Removes every scene object and builds the named scene; static fields stay.</summary>
 		public static void LoadLevel(string name) {
 			objects.Clear();
-			contacts.Clear();
-			lastPositions.Clear();
 			pointed = entered = null;
 			SceneBuilder(name);
 		}
