@@ -188,7 +188,7 @@ public static class Program {
 	}
 
 	static GameObject Item(string name, string tag) {
-		GameObject item = Prefab(name, tag, false, 1);
+		GameObject item = Prefab(name, tag, false, 2);
 		Add<Itembehavior>(item);
 		return item;
 	}

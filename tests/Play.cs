@@ -34,8 +34,8 @@ static class Play {
 		return (GameObject)Object.Instantiate(prefab, new Vector3(x, y, z), Quaternion.identity);
 	}
 
-	/// <summary>Runs frames until the condition holds, at most max of them.</summary>
-	public static void Until(System.Func<bool> condition, int max = 120) {
-		for (int i = 0; i < max && !condition(); i++) Program.Step("wait:1");
+	/// <summary>Runs one-frame steps until the condition holds, at most max of them.</summary>
+	public static void Until(System.Func<bool> condition, int max = 120, string step = "wait:1") {
+		for (int i = 0; i < max && !condition(); i++) Program.Step(step);
 	}
 }

@@ -159,7 +159,7 @@ public class RoundTests {
 	public void Items_ABombCollectsNone_ItemsVanishAfter2000Frames() {
 		Play.Round("Arcade Mode", 1, 6, 6);
 		Play.Enemy(0, 0, 4);
-		GameObject gem = Play.Place(Play.Spawner.EnemyKind.GetComponent<Enemybehavior>().ItemGem, 2.5f, 0, 4);
+		GameObject gem = Play.Place(Play.Spawner.EnemyKind.GetComponent<Enemybehavior>().ItemGem, 3.2f, 0, 4);
 		Program.Step("fire:1");
 		Program.Step("wait:40");
 		Assert.Equal(1, Enemybehavior.enemydefeat);
@@ -170,8 +170,7 @@ public class RoundTests {
 
 	static void Collect(GameObject item) {
 		Play.Place(item, 0, 0, 4);
-		Program.Step("fire:1");
-		Play.Until(() => Play.Objects(item.name + "(Clone)") == 0);
+		Play.Until(() => Play.Objects(item.name + "(Clone)") == 0, 120, "fire:1");
 	}
 
 	[Fact]
