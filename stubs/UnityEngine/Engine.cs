@@ -25,7 +25,7 @@ namespace UnityEngine {
 		public static readonly List<Drawn> drawn = new List<Drawn>();
 		public static bool quit;
 		/// <summary>Game seconds since the host started.</summary>
-		public static double time;
+		internal static double time;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static string levelToLoad;
 		static GameObject entered;
