@@ -122,6 +122,7 @@ public static class Program {
 			face.Character = new Texture2D(kind + n);
 			face.mainskill = texts[n - 1];
 			face.charaname = kind + " " + n;
+			face.characlass = "Class " + n;
 			face.lifevalue = 90 + 10 * n;
 			face.needorb = SkillCosts[n - 1];
 		}
