@@ -89,7 +89,7 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Behaviours() {
-			return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		/// <summary>Start, once, before the first Update, also for objects made during this frame's contacts.</summary>
