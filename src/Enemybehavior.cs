@@ -17,6 +17,7 @@ public class Enemybehavior : MonoBehaviour {
 	private float enemyspd;
 	private float enemyspdtemp;
 	private int prob;
+	private bool defeated;
 	public  static int enemydefeat;
 	public float enemyhp;
 	public float enemyatk;
@@ -80,7 +81,7 @@ public class Enemybehavior : MonoBehaviour {
 
 		// An enemy that passes the camera is removed. It deals damage only if it passed within |x|
 		// < 2 and |y| < 5; the barrier blocks that damage but not the hit feedback.
-		if(transform.position.z < Camera.main.transform.position.z){
+		if(!defeated && transform.position.z < Camera.main.transform.position.z){
 			Destroy(gameObject);
 			Enemy.enemynum--;
 			if(transform.position.x > -2 && transform.position.x < 2 && transform.position.y > -5 && transform.position.y < 5){
@@ -107,6 +108,12 @@ public class Enemybehavior : MonoBehaviour {
 	}
 
 	public void enemydestroy(){
+		// Several hits in one step, or venom after a killing hit, reach here again before the
+		// deferred Destroy: the enemy is defeated once.
+		if(defeated){
+			return;
+		}
+		defeated = true;
 		// prob is 0 to 99, or 100 only when Random.value returns 1. With itemprobplus at 5, life
 		// drops above 90, skill items above 80, and gems above 50.
 		prob = (int)(Random.value * 100);
@@ -128,7 +135,7 @@ public class Enemybehavior : MonoBehaviour {
 		}
 		Instantiate(Effect, transform.position, transform.rotation);
 		Destroy(gameObject);
-		// Both this path and the pass-the-camera path decrement enemynum.
+		// This path and the pass-the-camera path each decrement enemynum, for a defeated enemy only this one.
 		Enemy.enemynum--;
 		enemydefeat++;
 	}

@@ -70,6 +70,23 @@ public class RoundTests {
 		Assert.Equal(left, Play.Objects(weapon == 1 ? "Bullet(Clone)" : "Bullet2(Clone)"));
 	}
 
+	// Burst pellets that hit together, or a shot that kills under venom, defeat the enemy once.
+	[Theory]
+	[InlineData(5, 2, 1)]
+	[InlineData(7, 1, 3)]
+	public void Defeat_CountsOnce(int chara, int weapon, int stock) {
+		GUIRender gui = Play.Round("Arcade Mode", chara, weapon, 6);
+		gui.skillbox = stock;
+		Program.Step("skill");
+		GameObject pellet = GameObject.Find("Bullet2(Clone)");
+		Vector3 at = pellet != null ? pellet.transform.position : new Vector3(0, 0, 4);
+		Enemy.enemynum = 1;
+		Play.Enemy(at.x, at.y, at.z).enemyhp = 10;
+		Program.Step("fire:1");
+		Program.Step("wait:10");
+		Assert.Equal(new[] { 1, 0 }, new[] { Enemybehavior.enemydefeat, Enemy.enemynum });
+	}
+
 	[Fact]
 	public void BombHead_BecomesABombThatHurtsEnemiesForHalfASecond() {
 		Play.Round("Arcade Mode", 1, 6, 6);

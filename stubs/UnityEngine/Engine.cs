@@ -57,9 +57,11 @@ namespace UnityEngine {
 
 		internal static bool Clicked(Rect r) { return clickX.HasValue && r.Contains(clickX.Value, clickY.Value); }
 
-		/// <summary>One frame: Start, physics and contacts, mouse messages, Update, OnGUI, then destroys and a level load.</summary>
+		/// <summary>One frame: timed destroys that came due, Start, physics and contacts, mouse messages, Update, OnGUI,
+		/// then the destroys asked for in the frame (those objects get its messages to the end) and a level load.</summary>
 		public static void Frame() {
 			time += Time.deltaTime;
+			objects.RemoveAll(o => o.destroyed);
 			foreach (MonoBehaviour b in Behaviours()) Begin(b);
 			Physics();
 			if (pointed != entered) {
@@ -105,7 +107,7 @@ namespace UnityEngine {
 		}
 
 		static void Call(MonoBehaviour b, string message, object arg) {
-			if (!b.enabled || b.gameObject.destroyed) return;
+			if (!b.enabled) return;
 			MethodInfo m;
 			if (!methods.TryGetValue((b.GetType(), message), out m)) {
 				m = b.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
@@ -128,7 +130,7 @@ namespace UnityEngine {
 					Collider a = colliders[i], b = colliders[j];
 					if (a.rigidbody == null && b.rigidbody == null || !Overlap(a, b)) continue;
 					now.Add((a, b));
-					if (contacts.Contains((a, b)) || a.gameObject.destroyed || b.gameObject.destroyed) continue;
+					if (contacts.Contains((a, b))) continue;
 					if (a.isTrigger || b.isTrigger) {
 						Send(a.gameObject, "OnTriggerEnter", b);
 						Send(b.gameObject, "OnTriggerEnter", a);
