@@ -52,7 +52,7 @@ public class CharacterSelect : MonoBehaviour {
 			GUI.Label(new Rect(320, 710, 200, 40), charaname, Name2style);
 			// HP and orb cost are shown only during character selection.
 			if(CharacterSelectGUI.index == 0){
-				GUI.Label(new Rect(930, 460, 100, 20), string.Empty + lifevalue, Lifestyle);
+				GUI.Label(new Rect(930, 460, 100, 20), "" + lifevalue, Lifestyle);
 				for(i = 0; i < needorb; i++){
 					GUI.DrawTexture(new Rect(850 + i * 40,698,30,30), Orb);
 				}
