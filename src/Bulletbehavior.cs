@@ -47,7 +47,7 @@ public class Bulletbehavior : MonoBehaviour {
 			else{
 				Destroy(gameObject);
 				GameObject explosion = (GameObject)Instantiate(Bomb, transform.position, transform.rotation);
-				Destroy(explosion.gameObject, 0.5f);
+				Destroy(explosion, 0.5f);
 			}
 		}
 		else if(collider.gameObject.tag == "Blue" || collider.gameObject.tag == "Red" || collider.gameObject.tag == "Yellow"){

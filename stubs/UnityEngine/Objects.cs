@@ -38,7 +38,6 @@ namespace UnityEngine {
 		internal readonly List<Component> components = new List<Component>();
 		internal double destroyAt = double.PositiveInfinity;
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name) {
 			this.name = name;
