@@ -178,8 +178,8 @@ public class Attack : MonoBehaviour {
 						}
 						else if(WeaponSelectGUI.weaponnum == 4){
 							for(i = 0; i < 3; i++){
-								GameObject rake = (GameObject)Instantiate(Bullet, Skillpos, SkillRot);
-								rake.transform.localScale = rake.transform.localScale * 10;
+								GameObject bullet = (GameObject)Instantiate(Bullet, Skillpos, SkillRot);
+								bullet.transform.localScale = bullet.transform.localScale * 10;
 							}
 						}
 						else if(WeaponSelectGUI.weaponnum == 5){
