@@ -153,8 +153,8 @@ public class Attack : MonoBehaviour {
 				audio.PlayOneShot(AudiodataSkill);
 				guirender.skillbox--;
 				mousepos();
-				// With weapon 1, this skill turns on permanent autoshot instead of spawning a
-				// burst.
+				// With weapon 1, this skill turns on autoshot, which GUIRender ends after 200 *
+				// skilltimeplus frames, instead of spawning a burst.
 				if(WeaponSelectGUI.weaponnum == 1){
 					guirender.autoshotflag = true;
 				}

@@ -99,8 +99,8 @@ public class CharacterSelect : MonoBehaviour {
 			}
 			Application.LoadLevel("WeaponSelect");
 		}
-		// Assists modify the stats set earlier. They multiply the stats set earlier, so the result
-		// depends on what was set before this scene loaded.
+		// Assists modify the stats set earlier, so the result depends on what was set before this
+		// scene loaded.
 		if(CharacterSelectGUI.index == 2){
 			if(gameObject.name == "face1"){
 				CharacterSelectGUI.assistnum = 1;
