@@ -57,11 +57,9 @@ namespace UnityEngine {
 
 		internal static bool Clicked(Rect r) { return clickX.HasValue && r.Contains(clickX.Value, clickY.Value); }
 
-		/// <summary>One frame: timed destroys that came due, Start, physics and contacts, mouse messages, Update, OnGUI,
-		/// then the destroys asked for in the frame (those objects get its messages to the end) and a level load.</summary>
+		/// <summary>One frame: Start, physics and contacts, mouse messages, Update, OnGUI, then the destroys
+		/// asked for in the frame or due by its end (those objects get its messages to the end) and a level load.</summary>
 		public static void Frame() {
-			time += Time.deltaTime;
-			objects.RemoveAll(o => o.destroyed);
 			foreach (MonoBehaviour b in Behaviours()) Begin(b);
 			Physics();
 			if (pointed != entered) {
@@ -78,6 +76,7 @@ namespace UnityEngine {
 			drawn.Clear();
 			foreach (MonoBehaviour b in Behaviours()) Call(b, "OnGUI", null);
 			clickX = clickY = null;
+			time += Time.deltaTime;
 			objects.RemoveAll(o => o.destroyed);
 			if (levelToLoad != null) {
 				string name = levelToLoad;
